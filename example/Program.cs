@@ -26,7 +26,7 @@ public static class Program {
 			for (int i = 0; i < aparelhos.Length; i++) {
 				GameObject aparelho = new GameObject (aparelhos [i]);
 				aparelho.transform.SetParent (spawner.transform);
-				//Os filhos 0 e 1 ficam onde a cena os pôs
+				//A cena põe todos em y 60; o script move os escolhidos, nunca os filhos 0 e 1
 				aparelho.transform.localPosition = new Vector2 (-300 + 600 * i, 60);
 				GameObject barra = new GameObject ("LoadProgressbar");
 				barra.transform.SetParent (aparelho.transform);
