@@ -44,7 +44,7 @@ public class ObjectsSpawnScript : MonoBehaviour {
 		usedValues.Add (1);
 
 		//Criar laco para fazer os 5 objetos do level em cada spawn
-		for (int i = 0; i < 5; i++) {
+		for (int i = 0; i < spawns.Length; i++) {
 			
 			//Pega um valor aleatorio ir aos dados da organização
 			int childrenIndex = this.funcRandom (2, 7, usedValues);
