@@ -142,14 +142,12 @@ public class ObjectsSpawnScript : MonoBehaviour {
 		//caso seja os especifos 
 		if (childrenIndex == 2) {
 			//Passa o transform x pra direita 15 
-			Vector2 spawnValue = new Vector2 (spawns [i].x + 15, 0);
 			// Child 2 ignores the slot y and sits at y 0.
-			childrenTransform.localPosition = spawnValue;
+			childrenTransform.localPosition = new Vector2 (spawns [i].x + 15, 0);
 
 		} else if (childrenIndex == 6) {
 			//Passa o transform x pra direita 75 
-			Vector2 spawnValue = new Vector2 (spawns [i].x + 75, spawns [i].y);
-			childrenTransform.localPosition = spawnValue;
+			childrenTransform.localPosition = new Vector2 (spawns [i].x + 75, spawns [i].y);
 		} else
 			childrenTransform.localPosition = spawns [i]; //posiciona 
 	}
