@@ -99,15 +99,15 @@ public class ObjectsSpawnScript : MonoBehaviour {
 				}
 			}
 		}
-		List<int> rng = new List<int> ();
+		List<int> usedRandoms = new List<int> ();
 		for (int i = 0; i < 3; i++) {
 			// Picks three distinct names; namesSpawned needs at least three entries or this loop
 			// never ends.
 			int random = Random.Range (0, namesSpawned.Count);
-			while (rng.Contains (random))
+			while (usedRandoms.Contains (random))
 				random = Random.Range (0, namesSpawned.Count);
 
-			rng.Add (random);
+			usedRandoms.Add (random);
 			toList.Add (namesSpawned [random]);
 		}
 	}
