@@ -44,7 +44,7 @@ public class GCScript : MonoBehaviour {
 			// Past zero this only logs, every frame, and play continues.
 			Debug.Log ("Game Over"); //Game Over no Debug
 
-		} txtPoints.text = (pontos).ToString();//Seta a string dos pontos com o flot 
+		} txtPoints.text = pontos.ToString();//Seta a string dos pontos com o flot 
 		// The level clock runs faster each level: at level 3 it drops 0.3 per second, so tempoLvl
 		// 10 ends in about 33 seconds.
 		timeLvl -= Time.deltaTime*contLvl/10; //Seta o tempo*level para diminuir o tempo no context 

@@ -94,7 +94,7 @@ public class ObjectsSpawnScript : MonoBehaviour {
 				if(i < 4)
 				{
 				//Caso seja filho colocar na lista para pegar o nome quando for necessario 
-					namesSpawned.Add ((transform.GetChild (i).gameObject).name);
+					namesSpawned.Add (transform.GetChild (i).gameObject.name);
 
 				}
 			}
