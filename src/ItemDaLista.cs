@@ -13,8 +13,8 @@ public class ItemDaLista : MonoBehaviour {
 	void Awake () {
 
         //Caçar o prefabrica da lista de itens
-		GameObject FindObjectItensList =  GameObject.FindGameObjectWithTag ("ListaItens");
+		GameObject listaItens =  GameObject.FindGameObjectWithTag ("ListaItens");
         //Estabebelece o a lista como pai da lista do prefabrica 
-		this.transform.SetParent (FindObjectItensList.transform);
+		this.transform.SetParent (listaItens.transform);
 	}
 }
